@@ -10,6 +10,8 @@ namespace untPrincipal {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class MetaTfrmPrincipal : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3 {
             
+            public static MetaTfrmPrincipal f;
+            
             public MetaTfrmPrincipal() {
                 FInstanceTypeHandle = typeof(TfrmPrincipal).TypeHandle;
                 FClassParent = Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;

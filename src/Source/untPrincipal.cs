@@ -7,7 +7,7 @@ namespace untPrincipal
 	[
 	TUnitName("untPrincipal"),
 	]
-	public class TfrmPrincipal : TForm
+	public partial class TfrmPrincipal : TForm
 	{
 		public TSQLConnection SQLConnection1;
 		public TSQLDataSet SQLDSChaves;
@@ -50,6 +50,10 @@ namespace untPrincipal
 		public TLabel Label3;
 		
 		public TfrmPrincipal(System.ComponentModel.Component AOwner) : base(AOwner)
+		{
+		}
+		
+		public TfrmPrincipal(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy, CreateMode)
 		{
 		}
 		
