@@ -92,4 +92,34 @@ public class SpockTests
 		Assert.Equal("Usuário", Form.Label5.Caption);
 		Assert.Equal('*', Form.edt_senha.PasswordChar);
 	}
+
+	[Fact]
+	public void ConnectListsTheUsersTablesOnly()
+	{
+		var Tables = Lines(Connect("spock").ListBoxTabelas.Items).ToList();
+		Assert.Contains("TEST_CLIENTE", Tables);
+		Assert.DoesNotContain(Tables, Table => Table.StartsWith("USER_"));
+	}
+
+	[Fact]
+	public void ConnectWithAWrongPasswordShowsTheErrorAndListsNothing()
+	{
+		Messages.Clear();
+		var Form = Connect("errada");
+		Assert.Contains("password authentication failed", Assert.Single(Messages));
+		Assert.Equal(0, Form.ListBoxTabelas.Items.Count);
+	}
+
+	[Fact]
+	public void PickingATableShowsItsColumnsAndOnlyItsOwnKeys()
+	{
+		var Form = Pick("TEST_CLIENTE");
+		Assert.Equal(new[] { "ID INTEGER", "NOME CHARACTER VARYING", "NASCIMENTO DATE", "CIDADE CHARACTER VARYING" },
+			Rows(Form.CDSCampos, Form.CDSCamposCOLUMN_NAME, Form.CDSCamposDATA_TYPE));
+		Assert.Equal(new[] { "ID INTEGER", "NOME CHARACTER VARYING" },
+			Rows(Form.CDSChaves, Form.CDSChavesCOLUMN_NAME, Form.CDSChavesDATA_TYPE).OrderBy(Row => Row));
+		Assert.Equal("NASCIMENTO", Form.DBGridCampos.Rows[2].Cells[0].Value);
+		Assert.Equal("TEST_CLIENTE", Form.lblnometabela.Caption);
+		Assert.Equal("uClassTEST_CLIENTE", Form.EdtArquivo.Text);
+	}
 }
