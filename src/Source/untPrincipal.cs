@@ -797,12 +797,12 @@ namespace untPrincipal
 							if ((aTipoDataRec) == "TDate")
 							{
 								newz.Add("                  '  TO_DATE(:p" + CDSCamposCOLUMN_NAME.AsString + 
-								         ",''DD/MM/RR'') '; ");
+								         ",''DD/MM/RR'')) '; ");
 							}
 							else
 							{
 								newz.Add("                  '  :p" + CDSCamposCOLUMN_NAME.AsString + 
-								         "'; ");
+								         ")'; ");
 							}
 						}
 						else 
@@ -815,12 +815,12 @@ namespace untPrincipal
 								if ((aTipoDataRec) == "TDate")
 								{
 									newz.Add("                  '  TO_DATE(:p" + CDSCamposCOLUMN_NAME.AsString + 
-									         ",''DD/MM/RR'') '; ");
+									         ",''DD/MM/RR'')) '; ");
 								}
 								else
 								{
 									newz.Add("                  '  :p" + CDSCamposCOLUMN_NAME.AsString + 
-									         "';   ");
+									         ")';   ");
 								}
 							}
 						

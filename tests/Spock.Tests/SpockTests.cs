@@ -122,4 +122,65 @@ public class SpockTests
 		Assert.Equal("TEST_CLIENTE", Form.lblnometabela.Caption);
 		Assert.Equal("uClassTEST_CLIENTE", Form.EdtArquivo.Text);
 	}
+
+	[Fact]
+	public void GenerateWritesEveryColumnAndKeyOfSeveral()
+	{
+		var Unit = Generate("TEST_CLIENTE");
+		Assert.StartsWith("unit uClassTEST_CLIENTE; ", Unit);
+		foreach (var Column in new[] { "ID", "NOME", "NASCIMENTO", "CIDADE" })
+		{
+			Assert.Contains($"    F{Column}: String; ", Unit);
+			Assert.Contains($"    procedure SetF{Column}(const Value: String); ", Unit);
+			Assert.Contains($"    property P{Column}: String read F{Column} write SetF{Column}; ", Unit);
+		}
+		// the WHERE of Carregar, Editar and Excluir joins the two keys by AND; Editar sets every column
+		Assert.Equal(3, Count(Unit, " AND '+ "));
+		Assert.Equal(4, Count(Unit, "TEST_CLIENTE.ID = :pID"));
+		Assert.Equal(4, Count(Unit, "TEST_CLIENTE.NOME = :pNOME"));
+		Assert.Equal(1, Count(Unit, "TEST_CLIENTE.CIDADE = :pCIDADE"));
+		Assert.Contains("'  TEST_CLIENTE.NASCIMENTO = TO_DATE(:pNASCIMENTO,''DD/MM/RR''), '+ ", Unit);
+		Assert.Contains("'  TO_DATE(:pNASCIMENTO,''DD/MM/RR''), '+ \r\n                  '  :pCIDADE)'; ", Unit);
+	}
+
+	[Fact]
+	public void GenerateWritesTheFormsOfOneColumnThatIsTheKey()
+	{
+		var Unit = Generate("TEST_FERIADO");
+		Assert.Contains("'  TEST_FERIADO.DIA '+ \r\n                  'FROM TEST_FERIADO '+Condicao;", Unit);
+		// Carregar's WHERE, then Editar's and Excluir's
+		Assert.Contains("'  TEST_FERIADO.DIA = :pDIA'; ", Unit);
+		Assert.Equal(2, Count(Unit, "'  TEST_FERIADO.DIA = TO_DATE(:pDIA,''DD/MM/RR'') '; "));
+		Assert.Contains("') VALUES ('+\r\n                  '  TO_DATE(:pDIA,''DD/MM/RR'')) '; ", Unit);
+	}
+
+	class ChosenDialog : TSaveDialog
+	{
+		public string Folder;
+		public bool Chosen;
+		public string Proposed;
+
+		public override bool Execute()
+		{
+			Proposed = FileName;
+			FileName = Path.Combine(Folder, FileName);
+			return Chosen;
+		}
+	}
+
+	[Fact]
+	public void SaveWritesTheUnitToTheChosenFileAndNothingWhenCancelled()
+	{
+		var Form = Pick("TEST_FERIADO");
+		Form.PageControl1.SelectedTab = Form.Classes;
+		Form.btnGerarClasse.PerformClick();
+		var Dialog = new ChosenDialog { Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName };
+		Form.SaveDialog1 = Dialog;
+		Form.btnSalvarClasse.PerformClick();
+		Assert.Empty(Directory.GetFiles(Dialog.Folder));
+		Dialog.Chosen = true;
+		Form.btnSalvarClasse.PerformClick();
+		Assert.Equal("uClassTEST_FERIADO.pas", Dialog.Proposed);
+		Assert.Equal(Form.MemClasse.Text, File.ReadAllText(Path.Combine(Dialog.Folder, Dialog.Proposed)));
+	}
 }
