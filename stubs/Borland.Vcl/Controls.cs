@@ -74,33 +74,32 @@ namespace Borland.Vcl
 				{
 					var Target = Parents.Peek();
 					string Name = Line.Remove(Line.IndexOf('=')).Trim(), Value = Line.Substring(Line.IndexOf('=') + 1).Trim();
-					var Member = Find(Target.GetType(), Name);
-					if (Member is EventInfo Event)
+					if (Name.StartsWith("On"))
 					{
 						var Method = GetType().GetMethod(Value);
-						Event.AddEventHandler(Target, new EventHandler((Sender, e) => Method.Invoke(this, new[] { Sender })));
+						Target.GetType().GetEvent(Name.Substring(2)).AddEventHandler(Target, new EventHandler((Sender, e) => Method.Invoke(this, new[] { Sender })));
+						continue;
 					}
-					else if (Value.StartsWith("'"))
-						Set(Member, Target, Convert.ChangeType(Value.Substring(1, Value.Length - 2).Replace("''", "'"), ((PropertyInfo)Member).PropertyType));
+					var Property = Find(Target.GetType(), Name);
+					if (Value.StartsWith("'"))
+						Property.SetValue(Target, Convert.ChangeType(Value.Substring(1, Value.Length - 2).Replace("''", "'"), Property.PropertyType));
 					else if (int.TryParse(Value, out int Number))
-						Set(Member, Target, Number);
+						Property.SetValue(Target, Number);
 					else
-						Joins.Add(() => Set(Member, Target, FindComponent(Value)));
+						Joins.Add(() => Property.SetValue(Target, FindComponent(Value)));
 				}
 			}
+			// joins to components are made once the whole file is read, in its order
 			Joins.ForEach(Join => Join());
 		}
 
-		static MemberInfo Find(Type Type, string Name)
+		// the property of that name declared nearest to the class, as one may hide another
+		static PropertyInfo Find(Type Type, string Name)
 		{
-			if (Name.StartsWith("On"))
-				return Type.GetEvent(Name.Substring(2));
 			for (; ; Type = Type.BaseType)
 				if (Type.GetProperty(Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) is PropertyInfo Property)
 					return Property;
 		}
-
-		static void Set(MemberInfo Member, object Target, object Value) => ((PropertyInfo)Member).SetValue(Target, Value);
 
 		public object FindComponent(string Name) => GetType().GetField(Name)?.GetValue(this);
 	}
@@ -141,6 +140,7 @@ namespace Borland.Vcl
 			set
 			{
 				FDataSource = value;
+				// shows the rows again each time its dataset opens, subscribed once however often it is set
 				if (value != null)
 				{
 					value.DataSet.AfterOpen -= Fill;
