@@ -224,14 +224,19 @@ namespace Borland.Vcl
 			return -1;
 		}
 
-		public string get_Values(string Name) => IndexOfName(Name) < 0 ? "" : this[IndexOfName(Name)].Substring(Name.Length + 1);
+		public string get_Values(string Name)
+		{
+			int Index = IndexOfName(Name);
+			return Index < 0 ? "" : this[Index].Substring(Name.Length + 1);
+		}
 
 		public void set_Values(string Name, string Value)
 		{
-			if (IndexOfName(Name) < 0)
+			int Index = IndexOfName(Name);
+			if (Index < 0)
 				Add(Name + "=" + Value);
 			else
-				List[IndexOfName(Name)] = Name + "=" + Value;
+				List[Index] = Name + "=" + Value;
 		}
 
 		public void Free() { }

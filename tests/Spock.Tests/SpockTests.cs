@@ -58,12 +58,12 @@ public class SpockTests
 		return Form;
 	}
 
-	static string Generate(string Table)
+	static TfrmPrincipal Generate(string Table)
 	{
 		var Form = Pick(Table);
 		Form.PageControl1.SelectedTab = Form.Classes;
 		Form.btnGerarClasse.PerformClick();
-		return Form.MemClasse.Text;
+		return Form;
 	}
 
 	static IEnumerable<string> Lines(TStrings Strings) => Enumerable.Range(0, Strings.Count).Select(i => Strings[i]);
@@ -126,7 +126,7 @@ public class SpockTests
 	[Fact]
 	public void GenerateWritesEveryColumnAndKeyOfSeveral()
 	{
-		var Unit = Generate("TEST_CLIENTE");
+		var Unit = Generate("TEST_CLIENTE").MemClasse.Text;
 		Assert.StartsWith("unit uClassTEST_CLIENTE; ", Unit);
 		foreach (var Column in new[] { "ID", "NOME", "NASCIMENTO", "CIDADE" })
 		{
@@ -146,7 +146,7 @@ public class SpockTests
 	[Fact]
 	public void GenerateWritesTheFormsOfOneColumnThatIsTheKey()
 	{
-		var Unit = Generate("TEST_FERIADO");
+		var Unit = Generate("TEST_FERIADO").MemClasse.Text;
 		Assert.Contains("'  TEST_FERIADO.DIA '+ \r\n                  'FROM TEST_FERIADO '+Condicao;", Unit);
 		// Carregar's WHERE, then Editar's and Excluir's
 		Assert.Contains("'  TEST_FERIADO.DIA = :pDIA'; ", Unit);
@@ -171,9 +171,7 @@ public class SpockTests
 	[Fact]
 	public void SaveWritesTheUnitToTheChosenFileAndNothingWhenCancelled()
 	{
-		var Form = Pick("TEST_FERIADO");
-		Form.PageControl1.SelectedTab = Form.Classes;
-		Form.btnGerarClasse.PerformClick();
+		var Form = Generate("TEST_FERIADO");
 		var Dialog = new ChosenDialog { Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName };
 		Form.SaveDialog1 = Dialog;
 		Form.btnSalvarClasse.PerformClick();
