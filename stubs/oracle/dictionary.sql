@@ -16,3 +16,9 @@ CREATE OR REPLACE VIEW USER_IND_COLUMNS AS
 	JOIN pg_class t ON t.oid = x.indrelid
 	JOIN pg_attribute a ON a.attrelid = t.oid AND a.attnum = ANY (x.indkey)
 	WHERE t.relnamespace = current_schema::regnamespace;
+
+CREATE OR REPLACE VIEW USER_CONSTRAINTS AS
+	SELECT UPPER(i.relname) AS INDEX_NAME, UPPER(c.contype::text) AS CONSTRAINT_TYPE
+	FROM pg_constraint c
+	JOIN pg_class i ON i.oid = c.conindid
+	WHERE c.contype IN ('p', 'u') AND c.connamespace = current_schema::regnamespace;

@@ -27,7 +27,8 @@ public class SpockTests
 				CREATE TABLE test_cliente (id integer, nome varchar(40), nascimento date, cidade varchar(30), PRIMARY KEY (id, nome));
 				CREATE TABLE test_feriado (dia date PRIMARY KEY);
 				CREATE TABLE test_loja (codigo integer PRIMARY KEY, cidade varchar(30));
-				CREATE INDEX ON test_loja (cidade);", Connection).ExecuteNonQuery();
+				CREATE INDEX ON test_loja (cidade);
+				CREATE INDEX ON test_cliente (nascimento);", Connection).ExecuteNonQuery();
 		}
 	}
 
@@ -141,6 +142,8 @@ public class SpockTests
 		Assert.Equal(1, Count(Unit, "TEST_CLIENTE.CIDADE = :pCIDADE"));
 		Assert.Contains("'  TEST_CLIENTE.NASCIMENTO = TO_DATE(:pNASCIMENTO,''DD/MM/RR''), '+ ", Unit);
 		Assert.Contains("'  TO_DATE(:pNASCIMENTO,''DD/MM/RR''), '+ \r\n                  '  :pCIDADE)'; ", Unit);
+		// Carregar answers False when no row has the keys
+		Assert.Contains("TuClassTEST_CLIENTE.Carregar: Boolean;\r\nvar\r\n  Qry: TADOQuery;\r\nbegin\r\n  Result := False;\r\n", Unit);
 	}
 
 	[Fact]
