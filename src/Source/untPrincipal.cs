@@ -53,7 +53,7 @@ namespace untPrincipal
 		{
 		}
 		
-		public TfrmPrincipal(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy, CreateMode)
+		public TfrmPrincipal(System.ComponentModel.Component AOwner, int Dummy, TCustomForm.TCreateMode CreateMode) : base(AOwner, Dummy, CreateMode)
 		{
 		}
 		

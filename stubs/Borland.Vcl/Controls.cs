@@ -18,8 +18,7 @@ namespace Borland.Vcl
 
 	public class TCustomForm : Form
 	{
-		// the form's create mode
-		public enum __n0be0df517a220723ab663310 { }
+		public enum TCreateMode { }
 
 		public string Caption { get => Text; set => Text = value; }
 	}
@@ -27,21 +26,19 @@ namespace Borland.Vcl
 	public class TForm : TCustomForm
 	{
 		// TForm's metaclass
-		public class __n5b1e0a34e8ae09a62a0eb5a3
+		public class MetaTForm
 		{
 			// the metaclass of TForm itself
-			public static __n5b1e0a34e8ae09a62a0eb5a3 __nb235c1e93c71e7796b98d39c = new __n5b1e0a34e8ae09a62a0eb5a3();
+			public static MetaTForm Instance = new MetaTForm();
 			protected RuntimeTypeHandle FInstanceTypeHandle;
-			protected __n5b1e0a34e8ae09a62a0eb5a3 FClassParent;
+			protected MetaTForm FClassParent;
 
-			// Create
-			public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TForm(AOwner);
+			public virtual object Create(Component AOwner) => new TForm(AOwner);
 
-			// CreateNew
-			public virtual object __n031d950c2947446590b0e203(Component AOwner, int Dummy, __n0be0df517a220723ab663310 CreateMode) => new TForm(AOwner, Dummy, CreateMode);
+			public virtual object CreateNew(Component AOwner, int Dummy, TCreateMode CreateMode) => new TForm(AOwner, Dummy, CreateMode);
 		}
 
-		public TForm(Component AOwner, int Dummy, __n0be0df517a220723ab663310 CreateMode) { }
+		public TForm(Component AOwner, int Dummy, TCreateMode CreateMode) { }
 
 		// reads the form file, the resource <form class name>.nfm
 		public TForm(Component AOwner)

@@ -61,9 +61,9 @@ namespace Borland.Vcl
 
 		public void Initialize() { }
 
-		public void CreateForm(TForm.__n5b1e0a34e8ae09a62a0eb5a3 InstanceClass, ref object Reference)
+		public void CreateForm(TForm.MetaTForm InstanceClass, ref object Reference)
 		{
-			Reference = InstanceClass.__n44d8890f883820620ec58307(this);
+			Reference = InstanceClass.Create(this);
 			if (MainForm == null)
 				MainForm = (Form)Reference;
 		}

@@ -36,7 +36,7 @@ public class SpockTests
 	static TfrmPrincipal NewForm()
 	{
 		object Form = null;
-		Forms.Application.CreateForm(TfrmPrincipal.MetaTfrmPrincipal.f, ref Form);
+		Forms.Application.CreateForm(TfrmPrincipal.MetaTfrmPrincipal.Instance, ref Form);
 		((Form)Form).Show();
 		return (TfrmPrincipal)Form;
 	}

@@ -59,7 +59,7 @@ namespace Spock.Units {
         public static void Main() {
             Borland.Vcl.Units.Forms.Application.Initialize();
             Borland.Vcl.Units.Forms.Application.MainFormOnTaskBar = true;
-            untPrincipal.TfrmPrincipal.MetaTfrmPrincipal p1 = untPrincipal.TfrmPrincipal.MetaTfrmPrincipal.f;
+            untPrincipal.TfrmPrincipal.MetaTfrmPrincipal p1 = untPrincipal.TfrmPrincipal.MetaTfrmPrincipal.Instance;
             object ref_p0 = untPrincipal.Units.untPrincipal.frmPrincipal;
             Borland.Vcl.Units.Forms.Application.CreateForm(p1, ref ref_p0);
             untPrincipal.Units.untPrincipal.frmPrincipal = ref_p0 as untPrincipal.TfrmPrincipal;
