@@ -23,13 +23,11 @@ namespace untPrincipal {
             }
             
             public override object Create(System.ComponentModel.Component AOwner) {
-                TfrmPrincipal ret = new TfrmPrincipal(AOwner);
-                return ret;
+                return new TfrmPrincipal(AOwner);
             }
             
             public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.DefaultParameterValueAttribute(default(Borland.Vcl.TCustomForm.TCreateMode))] Borland.Vcl.TCustomForm.TCreateMode CreateMode) {
-                TfrmPrincipal ret = new TfrmPrincipal(AOwner, Dummy, CreateMode);
-                return ret;
+                return new TfrmPrincipal(AOwner, Dummy, CreateMode);
             }
         }
     }

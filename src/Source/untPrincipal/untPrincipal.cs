@@ -59,10 +59,9 @@ namespace Spock.Units {
         public static void Main() {
             Borland.Vcl.Units.Forms.Application.Initialize();
             Borland.Vcl.Units.Forms.Application.MainFormOnTaskBar = true;
-            untPrincipal.TfrmPrincipal.MetaTfrmPrincipal p1 = untPrincipal.TfrmPrincipal.MetaTfrmPrincipal.Instance;
-            object ref_p0 = untPrincipal.Units.untPrincipal.frmPrincipal;
-            Borland.Vcl.Units.Forms.Application.CreateForm(p1, ref ref_p0);
-            untPrincipal.Units.untPrincipal.frmPrincipal = ref_p0 as untPrincipal.TfrmPrincipal;
+            object Reference = untPrincipal.Units.untPrincipal.frmPrincipal;
+            Borland.Vcl.Units.Forms.Application.CreateForm(untPrincipal.TfrmPrincipal.MetaTfrmPrincipal.Instance, ref Reference);
+            untPrincipal.Units.untPrincipal.frmPrincipal = Reference as untPrincipal.TfrmPrincipal;
             Borland.Vcl.Units.Forms.Application.Run();
         }
     }
