@@ -4,7 +4,6 @@ namespace Borland.Vcl.Units {
     internal sealed class Windows {
         
         static Windows() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
             Borland.Vcl.Units.Windows.InitUnit();
@@ -17,7 +16,6 @@ namespace Borland.Vcl.Units {
     internal sealed class XPMan {
         
         static XPMan() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(XPMan).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);

@@ -6,7 +6,6 @@ namespace untPrincipal.Units {
         public static TfrmPrincipal frmPrincipal;
         
         static untPrincipal() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(untPrincipal).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Windows).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Messages).TypeHandle);
@@ -48,7 +47,6 @@ namespace Spock.Units {
     public sealed class Spock {
         
         static Spock() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Spock).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
