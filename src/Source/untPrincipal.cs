@@ -92,19 +92,17 @@ namespace untPrincipal
 				CDSChaves.Close();
 				SQLDSChaves.Close();
 				SQLDSChaves.CommandText = "SELECT DISTINCT USER_IND_COLUMNS.COLUMN_NAME, USER_TAB_COLUMNS.DATA_TYPE FROM USER_IND_COLUMNS INNER JOIN USER_TAB_COLUMNS ON (USER_IND_COLUMNS.COLUMN_NAME=USER_TAB_COLUMNS.COLUMN_NAME AND USER_IND_COLUMNS.TABLE_NAME=USER_TAB_COLUMNS.TABLE_NAME) INNER JOIN USER_CONSTRAINTS ON (USER_CONSTRAINTS.INDEX_NAME=USER_IND_COLUMNS.INDEX_NAME AND USER_CONSTRAINTS.CONSTRAINT_TYPE='P') WHERE UPPER(USER_TAB_COLUMNS.TABLE_NAME) = UPPER(:TABLE)";
-				SQLDSChaves.ParamByName("TABLE").AsString = ListBoxTabelas.Items[ListBoxTabelas.ItemIndex].ToString().ToUpper();
+				SQLDSChaves.ParamByName("TABLE").AsString = ListBoxTabelas.Items[ListBoxTabelas.ItemIndex].ToUpper();
 				SQLDSChaves.Open();
 				CDSChaves.Open();
 				CDSCampos.Close();
 				SQLDSCampos.Close();
-				SQLDSCampos.CommandText = "SELECT COLUMN_NAME, DATA_TYPE FROM USER_TAB_COLUMNS WHERE UPPER(TABLE_NAME)=UPPER(:TABLE) " +
-				                          ""
-				;
-				SQLDSCampos.ParamByName("TABLE").AsString = ListBoxTabelas.Items[ListBoxTabelas.ItemIndex].ToString();
+				SQLDSCampos.CommandText = "SELECT COLUMN_NAME, DATA_TYPE FROM USER_TAB_COLUMNS WHERE UPPER(TABLE_NAME)=UPPER(:TABLE) ";
+				SQLDSCampos.ParamByName("TABLE").AsString = ListBoxTabelas.Items[ListBoxTabelas.ItemIndex];
 				SQLDSCampos.Open();
 				CDSCampos.Open();
-				lblnometabela.Caption = ListBoxTabelas.Items[ListBoxTabelas.ItemIndex].ToString().ToUpper();
-				EdtArquivo.Text = "uClass" + ListBoxTabelas.Items[ListBoxTabelas.ItemIndex].ToString().ToUpper();
+				lblnometabela.Caption = ListBoxTabelas.Items[ListBoxTabelas.ItemIndex].ToUpper();
+				EdtArquivo.Text = "uClass" + ListBoxTabelas.Items[ListBoxTabelas.ItemIndex].ToUpper();
 			}
 		}
 		
